@@ -53,7 +53,7 @@ public partial class User_MyBookingDetails : System.Web.UI.Page
             lbl_droptime.Text = dt.Rows[0]["DropoffTime"].ToString();
             lbl_pick_state.Text = dt.Rows[0]["PickUpStateName"].ToString();
             lbl_pick_city.Text = dt.Rows[0]["PickUpCityName"].ToString();
-            lbl_drop_state.Text = dt.Rows[0]["DropCityName"].ToString();
+            lbl_drop_state.Text = dt.Rows[0]["DropStateName"].ToString();
             lbl_drop_city.Text = dt.Rows[0]["DropCityName"].ToString();
             lbl_car_model.Text = dt.Rows[0]["ModelName"].ToString();
             lbl_tranid.Text = dt.Rows[0]["pkTransactionId"].ToString();

@@ -1,6 +1,5 @@
 #!/usr/bin/env bash
-# End-to-end tests: starts the site with run.sh, puts its own bookings (ids 9000 and up) into the
-# database and drives the pages with curl.
+# End-to-end tests through the site that run.sh starts, with test bookings from id 9000.
 cd "$(dirname "$0")/.."
 site=http://127.0.0.1:8080 db=src/App_Data/carrental.db tmp=$(mktemp -d) passed=0 failed=0
 setsid ./run.sh >"$tmp/out" 2>&1 & pid=$!
@@ -22,13 +21,15 @@ post() {
     for f; do state+=(--data-urlencode "$f"); done
     curl -s -i -b "$tmp/jar" -c "$tmp/jar" "${state[@]}" $page
 }
+status() { sqlite3 $db "select 'Status=' || Status from tblBooking where pkBookingId=$1"; }
 check() { # check NAME TEXT PATTERN [PATTERN THAT MUST NOT STAND IN TEXT]
-    if grep -q "$3" <<<"$2" && ! { [ -n "$4" ] && grep -q "$4" <<<"$2"; }
+    if grep -qz "$3" <<<"$2" && ! { [ -n "$4" ] && grep -qz "$4" <<<"$2"; }
     then echo "ok   $1"; passed=$((passed + 1)); else echo "FAIL $1"; failed=$((failed + 1)); fi
 }
 
 booking 9001 paid@test.local Success 1
 booking 9002 unpaid@test.local Pending 1
+booking 9003 old@test.local Success 49
 
 r=$(post MyBooking.aspx txt_mb_email=paid@test.local txt_mb_bookingid=9001 btn_go=Go)
 check "lookup of a paid booking goes to its details" "$r" "Location: .*MyBookingDetails.aspx"
@@ -36,6 +37,21 @@ r=$(post MyBooking.aspx txt_mb_email=other@test.local txt_mb_bookingid=9001 btn_
 check "lookup with a wrong email is refused, fields emptied" "$r" "Invalid EmailId or BookingId" "value=\"9001\""
 r=$(post MyBooking.aspx txt_mb_email=unpaid@test.local txt_mb_bookingid=9002 btn_go=Go)
 check "lookup of an unpaid booking is refused, fields emptied" "$r" "Invalid Email or BookingId" "value=\"9002\""
+
+r=$(curl -s -b "$tmp/jar" $site/MyBookingDetails.aspx)
+check "details show the booking, each field in its label" "$r" \
+    'lbl_cname">Test9001 .*lbl_cemail">paid@test.local.*lbl_bookingid">9001.*lbl_drop_state">DState.*lbl_drop_city">DCity'
+r=$(post MyBookingDetails.aspx __EVENTTARGET=lnk_btn_logout)$(curl -s -i -b "$tmp/jar" $site/MyBookingDetails.aspx)
+check "log out goes to My Booking, and so do the details after it" "$r" \
+    "Location: .*MyBooking.aspx.*Location: .*MyBooking.aspx"
+post MyBooking.aspx txt_mb_email=paid@test.local txt_mb_bookingid=9001 btn_go=Go >/dev/null
+r=$(post MyBookingDetails.aspx "btn_cancel_booking=Cancel Booking")$(status 9001)
+r+=$(curl -s -b "$tmp/jar" $site/MyBookingDetails.aspx)
+check "cancel within 48 hours cancels; the details then say so alone" "$r" \
+    "Successfully Canceled Booking.*Status=2.*You already canceled booking" lbl_cname
+post MyBooking.aspx txt_mb_email=old@test.local txt_mb_bookingid=9003 btn_go=Go >/dev/null
+r=$(post MyBookingDetails.aspx "btn_cancel_booking=Cancel Booking")$(status 9003)
+check "cancel after 48 hours is refused and the booking stays" "$r" "You cannot cancel booking.*Status=1" btn_cancel_booking
 
 echo "$passed passed, $failed failed"
 [ $failed = 0 ]

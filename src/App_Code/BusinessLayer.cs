@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using System.Configuration;
+using System.Data;
 using Mono.Data.Sqlite;
 
 public class BusinessLayer
@@ -8,13 +10,8 @@ public class BusinessLayer
 
     object getValue(string column, string bookingId)
     {
-        using (SqliteConnection con = new SqliteConnection(connectionString))
-        {
-            SqliteCommand cmd = new SqliteCommand("select " + column + " from tblBooking where pkBookingId=@id", con);
-            cmd.Parameters.AddWithValue("@id", bookingId);
-            con.Open();
-            return cmd.ExecuteScalar();
-        }
+        DataTable dt = getBookingDetailById(bookingId);
+        return dt.Rows.Count > 0 ? dt.Rows[0][column] : null;
     }
     public bool checkMyBooking(string email, string bookingId)
     {
@@ -23,5 +20,26 @@ public class BusinessLayer
     public bool checkPaymentStatus(string bookingId)
     {
         return "Success".Equals(getValue("TransactionStatus", bookingId));
+    }
+    public bool checkIsCancelBooking(string bookingId)
+    {
+        return Convert.ToInt32(getValue("Status", bookingId)) == 2;
+    }
+    public DataTable getBookingDetailById(string bookingId)
+    {
+        SqliteDataAdapter da = new SqliteDataAdapter("select * from tblBooking where pkBookingId=@id", connectionString);
+        da.SelectCommand.Parameters.AddWithValue("@id", bookingId);
+        DataTable dt = new DataTable();
+        da.Fill(dt);
+        return dt;
+    }
+    public int MultiOperation(Hashtable param)
+    {
+        using (SqliteConnection con = new SqliteConnection(connectionString))
+        {
+            SqliteCommand cmd = new SqliteCommand("update " + param["TABLENAME"] + " set " + param["UPDATEVALUE"] + " where " + param["CONDITION"], con);
+            con.Open();
+            return cmd.ExecuteNonQuery();
+        }
     }
 }
