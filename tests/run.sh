@@ -21,6 +21,7 @@ post() {
     for f; do state+=(--data-urlencode "$f"); done
     curl -s -i -b "$tmp/jar" -c "$tmp/jar" "${state[@]}" $page
 }
+lookup() { post MyBooking.aspx txt_mb_email=$1 txt_mb_bookingid=$2 btn_go=Go; }
 status() { sqlite3 $db "select 'Status=' || Status from tblBooking where pkBookingId=$1"; }
 check() { # check NAME TEXT PATTERN [PATTERN THAT MUST NOT STAND IN TEXT]
     if grep -qz "$3" <<<"$2" && ! { [ -n "$4" ] && grep -qz "$4" <<<"$2"; }
@@ -31,11 +32,11 @@ booking 9001 paid@test.local Success 1
 booking 9002 unpaid@test.local Pending 1
 booking 9003 old@test.local Success 49
 
-r=$(post MyBooking.aspx txt_mb_email=paid@test.local txt_mb_bookingid=9001 btn_go=Go)
+r=$(lookup paid@test.local 9001)
 check "lookup of a paid booking goes to its details" "$r" "Location: .*MyBookingDetails.aspx"
-r=$(post MyBooking.aspx txt_mb_email=other@test.local txt_mb_bookingid=9001 btn_go=Go)
+r=$(lookup other@test.local 9001)
 check "lookup with a wrong email is refused, fields emptied" "$r" "Invalid EmailId or BookingId" "value=\"9001\""
-r=$(post MyBooking.aspx txt_mb_email=unpaid@test.local txt_mb_bookingid=9002 btn_go=Go)
+r=$(lookup unpaid@test.local 9002)
 check "lookup of an unpaid booking is refused, fields emptied" "$r" "Invalid Email or BookingId" "value=\"9002\""
 
 r=$(curl -s -b "$tmp/jar" $site/MyBookingDetails.aspx)
@@ -44,14 +45,21 @@ check "details show the booking, each field in its label" "$r" \
 r=$(post MyBookingDetails.aspx __EVENTTARGET=lnk_btn_logout)$(curl -s -i -b "$tmp/jar" $site/MyBookingDetails.aspx)
 check "log out goes to My Booking, and so do the details after it" "$r" \
     "Location: .*MyBooking.aspx.*Location: .*MyBooking.aspx"
-post MyBooking.aspx txt_mb_email=paid@test.local txt_mb_bookingid=9001 btn_go=Go >/dev/null
+lookup paid@test.local 9001 >/dev/null
 r=$(post MyBookingDetails.aspx "btn_cancel_booking=Cancel Booking")$(status 9001)
 r+=$(curl -s -b "$tmp/jar" $site/MyBookingDetails.aspx)
 check "cancel within 48 hours cancels; the details then say so alone" "$r" \
     "Successfully Canceled Booking.*Status=2.*You already canceled booking" lbl_cname
-post MyBooking.aspx txt_mb_email=old@test.local txt_mb_bookingid=9003 btn_go=Go >/dev/null
+lookup old@test.local 9003 >/dev/null
 r=$(post MyBookingDetails.aspx "btn_cancel_booking=Cancel Booking")$(status 9003)
 check "cancel after 48 hours is refused and the booking stays" "$r" "You cannot cancel booking.*Status=1" btn_cancel_booking
+
+r=$(post ContactUs.aspx txt_Name=Ravi "txt_subject=Car hire" txt_Email=ravi@test.local txt_Phone=5550101 "txt_Msg=Need a van" btn_submit=Send)
+check "Contact Us mails the message and empties the form" "$r$(cat "$tmp/out")" \
+    "Successfully Send.*Subject: Car hire.*Ravi.*5550101.*Need a van" 'value="Ravi"'
+r=$(post ContactUs.aspx txt_Name=Ravi txt_subject=Empty txt_Msg=Hi btn_submit=Send)
+check "Contact Us without an email says so and sends nothing" "$r mails=$(grep -c 'MESSAGE FOLLOWS' "$tmp/out")" \
+    "Error In Sending Try again.*mails=1"
 
 echo "$passed passed, $failed failed"
 [ $failed = 0 ]

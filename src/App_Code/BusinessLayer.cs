@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Configuration;
 using System.Data;
+using System.Net.Mail;
 using Mono.Data.Sqlite;
 
 public class BusinessLayer
@@ -40,6 +41,19 @@ public class BusinessLayer
             SqliteCommand cmd = new SqliteCommand("update " + param["TABLENAME"] + " set " + param["UPDATEVALUE"] + " where " + param["CONDITION"], con);
             con.Open();
             return cmd.ExecuteNonQuery();
+        }
+    }
+    public bool contactusmail(string name, string subject, string email, string phone, string msg)
+    {
+        try
+        {
+            new SmtpClient().Send(email, ConfigurationManager.AppSettings["ContactEmail"], subject,
+                "Name: " + name + "\nEmail: " + email + "\nPhone: " + phone + "\nMessage: " + msg);
+            return true;
+        }
+        catch (Exception)
+        {
+            return false;
         }
     }
 }
