@@ -66,11 +66,9 @@ public partial class User_MyBookingDetails : System.Web.UI.Page
     {
         string id = Session["bookingid"].ToString();
         DataTable dt = bl.getBookingDetailById(id);
-        string d = dt.Rows[0]["bdatetime"].ToString();
-        DateTime d1 = DateTime.Parse(d);
-        DateTime d2 = d1.AddHours(48);
-        DateTime d3 = DateTime.Now;
-        if (d3 > d2)
+        DateTime bookingTime = DateTime.Parse(dt.Rows[0]["bdatetime"].ToString());
+        DateTime cancelDeadline = bookingTime.AddHours(48);
+        if (DateTime.Now > cancelDeadline)
         {
             panel_from.Visible = true;
             panel_msg.Visible =false;
